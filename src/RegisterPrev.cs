@@ -597,8 +597,6 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
             this.Background.pixelInset= c ;
         }
         
-        this.SecsToEndButton = (this.SecsToEndButton + global::UnityEngine.Time.time);
-        this.SecsToStartButton = (this.SecsToStartButton + global::UnityEngine.Time.time);
         if (this.oLang) {
             if (this.isPreview) {
                 this.sText = "Diese Preview befindet sich in Arbeit und ist noch nicht fertig!\n" + "In der vorliegenden Version ist das Verhalten der KI-Spieler noch\n" + "nicht ganz ausgrereift.\n\n" + "Diese Version dient in erster Linie dazu, Ungereimtheiten und Fehler\n" + "zu finden. Sie soll einen Einblick geben, wie das fertige Spiel später\n" + "aussehen wird.\n\n" + "Sollten Sie Fehler finden oder Verbesserungsvorschläge haben,\n" + "würde ich mich über eine Nachricht freuen.\n\n" + "Ich wünsche Ihnen viel Spaß mit dieser Preview.";
@@ -1020,6 +1018,8 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
             RegisterVars.DemoSplashScreen = this.DemoSplashScreen;
         }
         
+        this.SecsToEndButton = (this.SecsToEndButton + global::UnityEngine.Time.time);
+        this.SecsToStartButton = (this.SecsToStartButton + global::UnityEngine.Time.time);
         this.oPrevSplash = true;
         this.RecalculateSplash();
     }

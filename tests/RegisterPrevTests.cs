@@ -176,6 +176,14 @@ public class RegisterPrevTests : Game
 	}
 
 	[Fact]
+	public void AResizeKeepsTheDemoSplashsButtonsLive ()
+	{
+		Start("RegisterPrev", "makeDemo=true", "SecsToEndButton=0.3", "SecsToStartButton=0.3", "productName=MyGame");
+		Run("wait 0.4");
+		Assert.Contains("\n[Quit]\n[Play MyGame demo]\n", Run("resize 1024 768"));
+	}
+
+	[Fact]
 	public void OnASmallMonitorTheRegistrationWindowTakesTheCalculatedSize ()
 	{
 		Start("RegisterPrev", "makeFullCheckKey=true", "CheckKeyDatabase=false", "ScreenX=1915");
