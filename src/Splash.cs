@@ -275,10 +275,12 @@ private bool oQuickQuit;
 			if (run) {
 				var url = Link;
 				var www = new WWW(url);
-				// Blocks the frame until the request completes.
+				// Blocks the frame until the request completes, for 5 seconds at most. A request not
+				// done by then counts as failed.
+				var giveUpAt = Time.realtimeSinceStartup+5.0f;
 				do {
-				} while (!www.isDone);
-				if (String.IsNullOrEmpty(www.error)) {
+				} while (!www.isDone && Time.realtimeSinceStartup < giveUpAt);
+				if (www.isDone && String.IsNullOrEmpty(www.error)) {
 					sTemp = www.text;
 					if (www.text.Length > 0) {
 						Lines = sTemp.Split('\n');
