@@ -25,6 +25,8 @@ private float tempForceMaxFPS;
 	void UpdateSleeper () {
 		if (ForceMaxFPS > 0)
 			sleeper = 1/ForceMaxFPS;
+		else
+			sleeper = -1;
 		tempForceMaxFPS = ForceMaxFPS;
 	}
 	void Update () {
