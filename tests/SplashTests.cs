@@ -40,15 +40,15 @@ public class SplashTests : Game
 	}
 
 	[Fact]
-	public void ALinkThatFailsOrNeverAnswersKeepsTheBuiltInText ()
+	public async Task ALinkThatFailsOrNeverAnswersKeepsTheBuiltInText ()
 	{
 		Assert.Contains("I hope you enjoy playing the demo version.", Start("Splash", "Link=" + FileLink("none", null), "UpdateEveryXDays=5"));
 		// A server that takes the request and never answers: the screen comes all the same.
 		TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
 		silent.Start();
 		Task<string> started = Task.Run(() => Start("Splash", "Link=http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/update", "UpdateEveryXDays=0"));
-		Assert.True(started.Wait(TimeSpan.FromSeconds(20)));
-		Assert.Contains("I hope you enjoy playing the demo version.", started.Result);
+		Assert.Same(started, await Task.WhenAny(started, Task.Delay(TimeSpan.FromSeconds(20))));
+		Assert.Contains("I hope you enjoy playing the demo version.", await started);
 		silent.Stop();
 	}
 
