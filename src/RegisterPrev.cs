@@ -511,19 +511,12 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
         }
         
         if (this.Background) {
-            int b = global::UnityEngine.Screen.width;
-            Rect c =Background.pixelInset ;
-        	
-            var _0 = b;
-            c.width= (_0) ;
-        	this.Background.pixelInset = c ;
-            b = global::UnityEngine.Screen.height;
-            c = this.Background.pixelInset;
-    		
-            var _1 = b;
-            c.height= (_1) ;
-    		
-            this.Background.pixelInset= c ;
+            global::UnityEngine.Rect inset = this.Background.pixelInset;
+            inset.width = global::UnityEngine.Screen.width;
+            this.Background.pixelInset = inset;
+            inset = this.Background.pixelInset;
+            inset.height = global::UnityEngine.Screen.height;
+            this.Background.pixelInset = inset;
         }
         
         this.iDatabaseStrechCalc = (int) (this.iDatabaseStrech * this.factor);
@@ -582,19 +575,12 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
         this.editStyle.fontSize = (int) (this.fs[3] * this.factor);
         this.textStyleSplash.fontSize = (int) (this.fs[4] * this.factor);
         if (this.Background) {
-            int b = global::UnityEngine.Screen.width;
-            Rect c =Background.pixelInset ;
-        	
-            var _0 = b;
-            c.width= (_0) ;
-        	this.Background.pixelInset = c ;
-            b = global::UnityEngine.Screen.height;
-            c = this.Background.pixelInset;
-    		
-            var _1 = b;
-            c.height= (_1) ;
-    		
-            this.Background.pixelInset= c ;
+            global::UnityEngine.Rect inset = this.Background.pixelInset;
+            inset.width = global::UnityEngine.Screen.width;
+            this.Background.pixelInset = inset;
+            inset = this.Background.pixelInset;
+            inset.height = global::UnityEngine.Screen.height;
+            this.Background.pixelInset = inset;
         }
         
         if (this.oLang) {
