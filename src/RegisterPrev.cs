@@ -226,7 +226,7 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
         }
         
         this.iDatabaseStrechCalc = this.iDatabaseStrech;
-        if ((((global::System.Enum)(global::UnityEngine.Application.systemLanguage)).ToString() == "German")) {
+        if ((global::UnityEngine.Application.systemLanguage.ToString() == "German")) {
             this.oLang = true;
         }
         else {
@@ -433,11 +433,11 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
     {
         this.SceenXTemp = global::UnityEngine.Screen.width;
         this.SceenYTemp = global::UnityEngine.Screen.height;
-        factorDef.x = (float) global::UnityEngine.Screen.width;
+        factorDef.x = global::UnityEngine.Screen.width;
         factorDef.x= (factorDef.x / global::UnityEngine.Screen.height) ;
-        factorDef.y= (float) this.CalcScreenX ;
+        factorDef.y= this.CalcScreenX ;
         factorDef.y = (factorDef.y / this.CalcScreenY);
-        this.fOffset = new global::UnityEngine.Vector2((float)0, (float)0);
+        this.fOffset = new global::UnityEngine.Vector2(0, 0);
         if (!(factorDef.x >= factorDef.y))
         {
             this.factor = global::UnityEngine.Screen.width;
@@ -527,11 +527,11 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
         this.ChangeScreen();
         this.SceenXTemp = global::UnityEngine.Screen.width;
         this.SceenYTemp = global::UnityEngine.Screen.height;
-        factorDef.x = (float) global::UnityEngine.Screen.width;
+        factorDef.x = global::UnityEngine.Screen.width;
         factorDef.x = (factorDef.x / global::UnityEngine.Screen.height);
-        factorDef.y = (float) this.CalcScreenX;
+        factorDef.y = this.CalcScreenX;
         factorDef.y = (factorDef.y / this.CalcScreenY);
-        this.fOffset = new global::UnityEngine.Vector2((float)0, (float)0);
+        this.fOffset = new global::UnityEngine.Vector2(0, 0);
         
         if (!(factorDef.x >= factorDef.y)) {
             this.factor = global::UnityEngine.Screen.width;
@@ -616,19 +616,19 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
             global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((this.f[0] + fOffset.x), (this.f[1] + fOffset.y), this.f[2], this.f[3]), string.Empty);
             if (this.oLang) {
                 if (this.isPreview) {
-                    global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((float) 0, (this.f[1] + fOffset.y), (float) global::UnityEngine.Screen.width, this.f[3]), (((string) ("Danke, dass Sie ")) + global::UnityEngine.Application.productName) + " testen", this.textStyleCenter);
+                    global::UnityEngine.GUI.Label(new global::UnityEngine.Rect(0, (this.f[1] + fOffset.y), global::UnityEngine.Screen.width, this.f[3]), ("Danke, dass Sie " + global::UnityEngine.Application.productName) + " testen", this.textStyleCenter);
                 }
                 else {
-                    global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((float) 0, (this.f[1] + fOffset.y), (float) global::UnityEngine.Screen.width, this.f[3]), (((string) ("Danke, dass Sie ")) + global::UnityEngine.Application.productName) + " spielen", this.textStyleCenter);
+                    global::UnityEngine.GUI.Label(new global::UnityEngine.Rect(0, (this.f[1] + fOffset.y), global::UnityEngine.Screen.width, this.f[3]), ("Danke, dass Sie " + global::UnityEngine.Application.productName) + " spielen", this.textStyleCenter);
                 }
                 
             }
             else {
                 if (this.isPreview) {
-                    global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((float) 0, (this.f[1] + fOffset.y), (float) global::UnityEngine.Screen.width, this.f[3]), ((string) ("Thank you for testing ")) + global::UnityEngine.Application.productName, this.textStyleCenter);
+                    global::UnityEngine.GUI.Label(new global::UnityEngine.Rect(0, (this.f[1] + fOffset.y), global::UnityEngine.Screen.width, this.f[3]), "Thank you for testing " + global::UnityEngine.Application.productName, this.textStyleCenter);
                 }
                 else {
-                    global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((float) 0, (this.f[1] + fOffset.y), (float) global::UnityEngine.Screen.width, this.f[3]), ((string) ("Thank you for playing ")) + global::UnityEngine.Application.productName, this.textStyleCenter);
+                    global::UnityEngine.GUI.Label(new global::UnityEngine.Rect(0, (this.f[1] + fOffset.y), global::UnityEngine.Screen.width, this.f[3]), "Thank you for playing " + global::UnityEngine.Application.productName, this.textStyleCenter);
                 }
                 
             }
@@ -692,19 +692,19 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
                     }
                     
                     if (this.isPreview) {
-                        global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[5] + fOffset.x), (this.f[13] + fOffset.y), this.f[8], this.f[5]), (((string) ("Play ")) + global::UnityEngine.Application.productName) + " preview", this.textStyleButton);
+                        global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[5] + fOffset.x), (this.f[13] + fOffset.y), this.f[8], this.f[5]), ("Play " + global::UnityEngine.Application.productName) + " preview", this.textStyleButton);
                     }
                     else {
-                        global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[5] + fOffset.x), (this.f[13] + fOffset.y), this.f[8], this.f[5]), (((string) ("Play ")) + global::UnityEngine.Application.productName) + " demo", this.textStyleButton);
+                        global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[5] + fOffset.x), (this.f[13] + fOffset.y), this.f[8], this.f[5]), ("Play " + global::UnityEngine.Application.productName) + " demo", this.textStyleButton);
                     }
                     
                 }
                 else {
                     if (this.isPreview) {
-                        global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[5] + fOffset.x), (this.f[13] + fOffset.y), this.f[8], this.f[5]), (((string) ("Play ")) + global::UnityEngine.Application.productName) + " preview", this.textStyleButton);
+                        global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[5] + fOffset.x), (this.f[13] + fOffset.y), this.f[8], this.f[5]), ("Play " + global::UnityEngine.Application.productName) + " preview", this.textStyleButton);
                     }
                     else {
-                        global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[5] + fOffset.x), (this.f[13] + fOffset.y), this.f[8], this.f[5]), (((string) ("Play ")) + global::UnityEngine.Application.productName) + " demo", this.textStyleButton);
+                        global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[5] + fOffset.x), (this.f[13] + fOffset.y), this.f[8], this.f[5]), ("Play " + global::UnityEngine.Application.productName) + " demo", this.textStyleButton);
                     }
                     
                     global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((this.f[5] + fOffset.x), (this.f[13] + fOffset.y), this.f[8], this.f[5]), string.Empty);
@@ -837,10 +837,10 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
                         a = 34;
                         global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), string.Empty);
                         if (this.oLang) {
-                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), ((string) ("Dieser Registrierschlüssel wird bereits auf einem\nanderen PC verwendet. Sie können denselben Key\n erst wieder in ")) + (15 - this.iLastRunID) + " Tagen aktivieren.", this.textStyleCenter);
+                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), "Dieser Registrierschlüssel wird bereits auf einem\nanderen PC verwendet. Sie können denselben Key\n erst wieder in " + (15 - this.iLastRunID) + " Tagen aktivieren.", this.textStyleCenter);
                         }
                         else {
-                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), ((string) ("This registration key is already in use\non another PC. You can reactivate this key\nin ")) + (15 - this.iLastRunID) + " days.", this.textStyleCenter);
+                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), "This registration key is already in use\non another PC. You can reactivate this key\nin " + (15 - this.iLastRunID) + " days.", this.textStyleCenter);
                         }
                         
                     }
