@@ -493,7 +493,7 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
         this.f[35] = 300f;
         this.f[36] = 100f;
         this.f[37] = 60f;
-        for (int a = 0; (a < 38); a = (a + 1))
+        for (int a = 0; (a < this.f.Length); ++a)
         {
             this.f[a] = (this.f[a] * this.factor);
         }
@@ -606,7 +606,7 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
     
     public virtual void  OnGUI()
     {
-        int a = 19;
+        int iDemoButtonY = 19;
         this.blink += global::UnityEngine.Time.deltaTime;
         if ((this.blink > 0.75f)) {
             this.blink = -0.5f;
@@ -806,7 +806,7 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
                     }
                     
                     if ((this.DeviceIDOK && !RegisterPrev.regOK)) {
-                        a = 34;
+                        iDemoButtonY = 34;
                         global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), string.Empty);
                         if (this.oLang) {
                             global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), "Sie benötigen eine\nInternetverbindung, um\n" + (global::UnityEngine.Application.productName) + " zu aktivieren.", this.textStyleCenter);
@@ -818,7 +818,7 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
                     }
                     else {
                         if (!this.DeviceIDOK) {
-                            a = 34;
+                            iDemoButtonY = 34;
                             global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), string.Empty);
                             if (this.oLang) {
                                 global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), "Dieser Registrierschlüssel wird bereits auf einem\nanderen PC verwendet. Um eine erneute Aktivierung\nmit diesem Registrierschlüssel vornehmen zu können,\nbenötigen Sie eine Internetverbindung!", this.textStyleCenter);
@@ -834,7 +834,7 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
                 }
                 else {
                     if ((this.iLastRunID > 0)) {
-                        a = 34;
+                        iDemoButtonY = 34;
                         global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), string.Empty);
                         if (this.oLang) {
                             global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), "Dieser Registrierschlüssel wird bereits auf einem\nanderen PC verwendet. Sie können denselben Key\n erst wieder in " + (15 - this.iLastRunID) + " Tagen aktivieren.", this.textStyleCenter);
@@ -846,7 +846,7 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
                     }
                     else {
                         if ((this.iLastRunID == -1)) {
-                            a = 34;
+                            iDemoButtonY = 34;
                             global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), string.Empty);
                             if (this.oLang) {
                                 global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), "Dieser Registrierschlüssel ist ungültig.", this.textStyleCenter);
@@ -858,7 +858,7 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
                         }
                         else {
                             if ((this.iLastRunID == -2)) {
-                                a = 34;
+                                iDemoButtonY = 34;
                                 global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), string.Empty);
                                 if (this.oLang) {
                                     global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[35] + fOffset.y), this.f[23], this.f[36]), "Dieser Registrierschlüssel wurde gesperrt!", this.textStyleCenter);
@@ -932,25 +932,25 @@ public partial class RegisterPrev : global::UnityEngine.MonoBehaviour
                         global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((this.f[18] + fOffset.x), (this.f[20] + fOffset.y), this.f[21], this.f[22]), string.Empty);
                     }
                     
-                    if (global::UnityEngine.GUI.Button(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[a] + fOffset.y), this.f[23], this.f[16]), string.Empty)) {
+                    if (global::UnityEngine.GUI.Button(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[iDemoButtonY] + fOffset.y), this.f[23], this.f[16]), string.Empty)) {
                         this.CallGameDemo();
                     }
                     
                     if (this.isPreview) {
                         if (this.oLang) {
-                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[a] + fOffset.y), this.f[23], this.f[16]), "Mit der Preview fortfahren...", this.textStyleButton);
+                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[iDemoButtonY] + fOffset.y), this.f[23], this.f[16]), "Mit der Preview fortfahren...", this.textStyleButton);
                         }
                         else {
-                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[a] + fOffset.y), this.f[23], this.f[16]), "continue with the Preview...", this.textStyleButton);
+                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[iDemoButtonY] + fOffset.y), this.f[23], this.f[16]), "continue with the Preview...", this.textStyleButton);
                         }
                         
                     }
                     else {
                         if (this.oLang) {
-                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[a] + fOffset.y), this.f[23], this.f[16]), "Mit der DEMO fortfahren...", this.textStyleButton);
+                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[iDemoButtonY] + fOffset.y), this.f[23], this.f[16]), "Mit der DEMO fortfahren...", this.textStyleButton);
                         }
                         else {
-                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[a] + fOffset.y), this.f[23], this.f[16]), "continue with the DEMO...", this.textStyleButton);
+                            global::UnityEngine.GUI.Label(new global::UnityEngine.Rect((this.f[12] + fOffset.x), (this.f[iDemoButtonY] + fOffset.y), this.f[23], this.f[16]), "continue with the DEMO...", this.textStyleButton);
                         }
                         
                     }
