@@ -146,7 +146,7 @@ private bool oQuickQuit;
 		f[18] = (160);
 		f[19] = (220);
 		f[20] = (440);
-		for (var a = 0; a < 21; a++)
+		for (var a = 0; a < f.Length; a++)
 			f[a] *= factor;
 		textStyleCenter.fontSize = (int)(fs[0]*factor);
 		textStyle.fontSize = (int)(fs[1]*factor);
@@ -273,8 +273,7 @@ private bool oQuickQuit;
 		PlayerSecurePrefs.SetInt("LastSplashPrev", now);
 		if (Link.Length > 0) {
 			if (run) {
-				var url = Link;
-				var www = new WWW(url);
+				var www = new WWW(Link);
 				// Blocks the frame until the request completes, for 5 seconds at most. A request not
 				// done by then counts as failed.
 				var giveUpAt = Time.realtimeSinceStartup+5.0f;
